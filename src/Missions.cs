@@ -25,6 +25,7 @@ public class Missions : MonoBehaviour {
     private bool mission_08 = false;
     private bool mission_09 = false;
     private bool mission_10 = false;
+    private bool dialog_01 = false;
     GUIStyle styleMissText = new GUIStyle();
 	// Use this for initialization
 	void Start () {
@@ -90,6 +91,7 @@ public class Missions : MonoBehaviour {
         if (other.CompareTag("miss_check_01"))
         {
             mission_01 = false;
+            dialog_01 = false;
         }
         if (other.CompareTag("miss_check_02"))
         {
@@ -136,9 +138,9 @@ public class Missions : MonoBehaviour {
         styleMissText.normal.textColor = Color.white;
         // Only the first checkpoint has a dialogue; the other flags are tracked but not read here.
         if (mission_01) {
-            // GUI.Button is true only on the frame of the click, so the panel and text show for
-            // that single GUI pass rather than staying open.
-            if (GUI.Button(new Rect((Screen.width / 2) - 60, Screen.height - 100, 120, 50), "Начало...")){
+            // Pressing the button opens the dialogue; it stays open until the car leaves the checkpoint.
+            if (GUI.Button(new Rect((Screen.width / 2) - 60, Screen.height - 100, 120, 50), "Начало...") || dialog_01){
+                dialog_01 = true;
                 GUI.DrawTexture(new Rect(0, 100, Screen.width, Screen.height / 2), PanelTexture, ScaleMode.ScaleToFit, true, 2);
                 GUI.Label(new Rect(200, 10, 400, 150), "Здравствуй! рад видеть тебя в нашей деревне, хотя, признаюсь, удивлен, что кто то едет сюда, а не отсюда. После недавней катастрофы все спешно покидают эти места... Об этом, я думаю, тебе лучше поговорить со старостой. Ты найдешь его около старой церкви.", styleMissText);
                 
