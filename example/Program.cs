@@ -67,6 +67,7 @@ public static class Program
 			Console.WriteLine("unknown: " + words[0] + " (step S, click X Y, enter A B, exit A B, hit A V, video N, show A)");
 			break;
 		}
+		Engine.EndOfFrame();
 	}
 
 	// Only an enabled collider touches: each of the two objects gets the message with the other's.

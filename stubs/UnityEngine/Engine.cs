@@ -136,7 +136,8 @@ namespace UnityEngine
 					Draw("guitexture", t.pixelInset, null, Name(t.texture));
 		}
 
-		static void EndOfFrame()
+		// Destroys what was marked and loads the pending level; a host event outside Step ends with it.
+		public static void EndOfFrame()
 		{
 			foreach (Object o in doomed.ToArray())
 			{
