@@ -15,7 +15,7 @@ public class AdmobVNTIS_Interstitial : MonoBehaviour
 
 	public static AdmobVNTIS_Interstitial _get()
 	{
-		return instance != null && instance.gameObject.active ? instance : null;
+		return instance;
 	}
 
 	public static void _showInterstitialImmediately()

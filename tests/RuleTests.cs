@@ -102,6 +102,18 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void WanderingZombieGroansOnANewHeadingEvery2To10Seconds()
+	{
+		Start();
+		GameObject zombie = Engine.Named("zombie(Clone)");
+		Run("step 1.9");
+		Assert.Null(zombie.audio.clip);
+		Run("step 8.2");
+		Assert.StartsWith("groan", zombie.audio.clip.name);
+		Assert.Equal(0, zombie.transform.localEulerAngles.x);
+	}
+
+	[Fact]
 	public void OnlyTheCarOutsideTheGarageWakesOrDrawsZombies()
 	{
 		Start();

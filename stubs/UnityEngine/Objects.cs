@@ -19,11 +19,11 @@ namespace UnityEngine
 			GameObject copy = Copy(((GameObject)original).transform, null, copies).gameObject;
 			copy.name = original.name + "(Clone)";
 			foreach (Object made in copies.Values)
-				for (Type type = made.GetType(); type != typeof(Object); type = type.BaseType)
+				for (Type type = made.GetType(); made is Component && type != typeof(Object); type = type.BaseType)
 					foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
 						Object target = field.GetValue(made) as Object;
-						if (target != null && copies.ContainsKey(target) && !(made is GameObject))
+						if (target != null && copies.ContainsKey(target))
 							field.SetValue(made, copies[target]);
 					}
 			copy.transform.position = position;
@@ -306,12 +306,11 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1;
 
-		// A force over one physics step of 0.02 s.
+		// A force over one physics step of 0.02 s, on a mass of 1.
 		public void AddForce(Vector3 force)
 		{
-			velocity += force * (0.02f / mass);
+			velocity += force * Engine.frameTime;
 		}
 	}
 
@@ -328,11 +327,9 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying;
 
 		public void Play()
 		{
-			isPlaying = clip != null;
 		}
 	}
 
