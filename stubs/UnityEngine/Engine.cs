@@ -73,7 +73,7 @@ namespace UnityEngine
 				Frame();
 		}
 
-		public static void Frame()
+		static void Frame()
 		{
 			Time.deltaTime = frameTime * Time.timeScale;
 			foreach (MonoBehaviour b in Behaviours(false))
