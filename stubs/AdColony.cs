@@ -5,7 +5,6 @@ using UnityEngine;
 
 public enum ADCVideoZoneType
 {
-	Interstitial,
 	V4VC
 }
 

@@ -340,8 +340,6 @@ namespace UnityEngine
 
 	public enum ScaleMode
 	{
-		StretchToFill,
-		ScaleAndCrop,
 		ScaleToFit
 	}
 
