@@ -54,6 +54,7 @@ public static class Level
 		menu.camera = Make("Main Camera");
 		menu.camera.AddComponent<CamManager>();
 		menu.car01mat = new Material { name = "car01mat", color = new Color(0.2f, 0.2f, 0.2f) };
+		car.AddComponent<MeshRenderer>().material = menu.car01mat;
 		menu.EngineTorqueLvl_0 = 600; menu.EngineTorqueLvl_1 = 800; menu.EngineTorqueLvl_2 = 1000; menu.EngineTorqueLvl_3 = 1200;
 		menu.MaxSpeedLvl_0 = 100; menu.MaxSpeedLvl_1 = 120; menu.MaxSpeedLvl_2 = 140; menu.MaxSpeedLvl_3 = 160;
 		var saved = garage.AddComponent<load>();

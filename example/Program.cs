@@ -104,7 +104,9 @@ public static class Program
 		foreach (Component c in t.GetComponents<Component>())
 		{
 			var filter = c as MeshFilter;
-			parts += " " + c.GetType().Name + (filter != null && filter.sharedMesh != null ? "(" + filter.sharedMesh.vertices.Length + " vertices)" : string.Empty);
+			var renderer = c as Renderer;
+			parts += " " + c.GetType().Name + (filter != null && filter.sharedMesh != null ? "(" + filter.sharedMesh.vertices.Length + " vertices)" : string.Empty)
+				+ (renderer != null && renderer.sharedMaterial != null ? "(" + renderer.sharedMaterial.name + " " + renderer.sharedMaterial.color + ")" : string.Empty);
 		}
 		Console.WriteLine(indent + t.gameObject.name + (t.gameObject.active ? " active" : " inactive") + " at " + t.position + " rotation " + t.rotation.eulerAngles + parts);
 		foreach (Transform child in t)

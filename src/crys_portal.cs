@@ -11,6 +11,7 @@ public class crys_portal : MonoBehaviour
 	void Start ()
 	{
 		
+		crystal=0;
 		Portalenter.active=false;
 	
 	}

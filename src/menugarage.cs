@@ -132,6 +132,7 @@ public class menugarage : MonoBehaviour {
 		
 		if (PlayerPrefs.HasKey ("ColorLVL")) {
 			ColorLvl= PlayerPrefs.GetFloat("ColorLVL");
+			car01mat.color = new Color(PlayerPrefs.GetFloat("ColorR"), PlayerPrefs.GetFloat("ColorG"), PlayerPrefs.GetFloat("ColorB"));
 		} else {
 			ColorLvl=0;
 		}
@@ -181,7 +182,10 @@ public class menugarage : MonoBehaviour {
 	// *** V4VC Callback
 	
 	public void UpdateCurrencyText (bool success, string currencyName, int currencyAwarded) {
-		coins += (float)currencyAwarded;
+		if (success) {
+			coins += (float)currencyAwarded;
+			PlayerPrefs.SetFloat("coins", coins);
+		}
 	}
 
 	void OnGUI()
@@ -412,7 +416,12 @@ public class menugarage : MonoBehaviour {
 				if(GUI.Button (new Rect (Screen.width/11, Screen.height/1.3f , Screen.width/10, Screen.width/10 ), string.Empty , color_but)) {
 				if(coins>=1  & !nocoins & !coins_buy){
 					car01mat.color = RandomColour();
+					ColorLvl=1;
 					coins-=1;
+					PlayerPrefs.SetFloat("ColorLVL", ColorLvl);
+					PlayerPrefs.SetFloat("ColorR", car01mat.color.r);
+					PlayerPrefs.SetFloat("ColorG", car01mat.color.g);
+					PlayerPrefs.SetFloat("ColorB", car01mat.color.b);
 					PlayerPrefs.SetFloat("coins", coins);
 				}else{
 					nocoins =true;

@@ -17,7 +17,6 @@ public abstract class GameTest
 	{
 		Console.SetOut(output);
 		PlayerPrefs.DeleteAll();
-		crys_portal.crystal = 0;
 		Time.timeScale = 1;
 		Spawner2.zombie_ups = false;
 		Level.Register();

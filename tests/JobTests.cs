@@ -67,6 +67,10 @@ public class JobTests : GameTest
 		Run("click 400 500");
 		Run("step 0.02");
 		Assert.DoesNotContain("Not enough parts", Screen);
+
+		Color paid = Get<menugarage>("garage").car01mat.color;
+		Start();
+		Assert.Equal(paid, Get<menugarage>("garage").car01mat.color);
 	}
 
 	[Fact]
@@ -225,6 +229,8 @@ public class JobTests : GameTest
 	[Fact]
 	public void SixCrystalsOpenThePortal()
 	{
+		Start();
+		Run("enter crystal1 car01");
 		Start();
 		Assert.False(Engine.Named("Portalenter").active);
 		for (int i = 1; i <= 6; i++)
