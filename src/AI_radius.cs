@@ -11,13 +11,13 @@ public class AI_radius : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        CharacterController character_controler = zombi.GetComponent<CharacterController>();
-        AI_zombie2 AI_zombie = zombi.GetComponent<AI_zombie2>();
+        CharacterController character_controller = zombi.GetComponent<CharacterController>();
+        AI_zombie2 zombie_ai = zombi.GetComponent<AI_zombie2>();
 
         // Both are disabled at start so the zombie neither moves nor runs its AI before the car
         // comes near.
-        character_controler.enabled = false;
-        AI_zombie.enabled = false;
+        character_controller.enabled = false;
+        zombie_ai.enabled = false;
 }
 
     // Update is called once per frame
@@ -28,11 +28,11 @@ public class AI_radius : MonoBehaviour {
     {
         if (other.CompareTag("car01"))
         {
-        CharacterController character_controler = zombi.GetComponent<CharacterController>();
-        AI_zombie2 AI_zombie = zombi.GetComponent<AI_zombie2>();
+        CharacterController character_controller = zombi.GetComponent<CharacterController>();
+        AI_zombie2 zombie_ai = zombi.GetComponent<AI_zombie2>();
 
-        character_controler.enabled = true;
-        AI_zombie.enabled = true;
+        character_controller.enabled = true;
+        zombie_ai.enabled = true;
         }
     }
     /// <summary>
@@ -42,11 +42,11 @@ public class AI_radius : MonoBehaviour {
     {
         if (other.CompareTag("car01"))
         {
-        CharacterController character_controler = zombi.GetComponent<CharacterController>();
-        AI_zombie2 AI_zombie = zombi.GetComponent<AI_zombie2>();
+        CharacterController character_controller = zombi.GetComponent<CharacterController>();
+        AI_zombie2 zombie_ai = zombi.GetComponent<AI_zombie2>();
 
-        character_controler.enabled = false;
-        AI_zombie.enabled = false;
+        character_controller.enabled = false;
+        zombie_ai.enabled = false;
         }
     }
 
