@@ -183,7 +183,7 @@ public class menugarage : MonoBehaviour {
 	
 	public void UpdateCurrencyText (bool success, string currencyName, int currencyAwarded) {
 		if (success) {
-			coins += (float)currencyAwarded;
+			coins += currencyAwarded;
 			PlayerPrefs.SetFloat("coins", coins);
 		}
 	}
